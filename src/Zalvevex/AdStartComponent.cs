@@ -1,0 +1,11 @@
+using Entitas;
+using Zalvevex.Common;
+
+namespace Zalvevex
+{
+    [Meta]
+    public class AdStartComponent : IComponent
+    {
+        public AdProvider.AdType adType;
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using Zenject;
+
+namespace Zalvevex.Inventory.Currency
+{
+    [CreateAssetMenu(menuName = "Inventory/Currency/Installer")]
+    public class CurrencyInstaller : ScriptableObjectInstaller
+    {
+        public CurrencyConfig currencyConfig;
+
+        public override void InstallBindings()
+        {
+            Container.Bind<CurrencyService>().AsSingle();
+            Container.Bind<AnimateCurrencyGainedService>().AsSingle();
+
+            Container.BindInstance(currencyConfig);
+
+            // NonLazy so the constructor registers the game state listener at startup.
+            Container.Bind<MonetizationService>().AsSingle().NonLazy();
+        }
+    }
+}
