@@ -69,6 +69,7 @@ namespace Zalvevex.InitialOffer
                     var expirationTime = startTime.AddMinutes(dateDuration);
 
                     rawExpiration = expirationTime.ToBinary();
+                    _storage.SetLong("tbs.meta.initialExpirationDate", rawExpiration);
                 }
 
                 var expirationDate = DateTime.FromBinary(rawExpiration);

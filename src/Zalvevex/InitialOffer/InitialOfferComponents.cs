@@ -1,5 +1,7 @@
 using Entitas;
+using System;
 using Entitas.CodeGeneration.Attributes;
+using Zalvevex.Purchases;
 
 namespace Zalvevex.InitialOffer
 {
@@ -18,5 +20,23 @@ namespace Zalvevex.InitialOffer
     public class InitialOfferViewComponent : IComponent
     {
         public IInitialOfferView instance;
+    }
+
+    [Meta]
+    public class ActiveInitialOfferComponent : IComponent
+    {
+        public InitialOfferShopItem value;
+    }
+
+    [Meta]
+    public class InitialOfferExpirationTimeComponent : IComponent
+    {
+        public DateTime value;
+    }
+
+    [Meta]
+    public class HasBeenShownComponent : IComponent
+    {
+        public bool value;
     }
 }

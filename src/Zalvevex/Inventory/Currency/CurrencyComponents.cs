@@ -43,4 +43,28 @@ namespace Zalvevex.Inventory.Currency
     {
         public ICurrencyView instance;
     }
+
+    [Meta, Unique]
+    public class TimeLeftToFreeCoinsComponent : IComponent
+    {
+        public float value;
+    }
+
+    /// <summary>
+    /// Coins collected in the round, on the round entity.
+    /// </summary>
+    [Meta]
+    public class CurrencyCollectedComponent : IComponent
+    {
+        public int value;
+    }
+
+    /// <summary>
+    /// Request for coins earned; the coin multiplier is applied when it is handled.
+    /// </summary>
+    [Meta]
+    public class ChangeCurrencyComponent : IComponent
+    {
+        public int value;
+    }
 }

@@ -1,0 +1,4 @@
+public sealed class CoreAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute
+{
+	public CoreAttribute() : base("Core") {}
+}

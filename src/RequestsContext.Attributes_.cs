@@ -1,0 +1,4 @@
+public sealed class RequestsAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute
+{
+	public RequestsAttribute() : base("Requests") {}
+}

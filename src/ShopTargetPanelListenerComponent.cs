@@ -1,0 +1,6 @@
+using Entitas;
+
+[Ui]
+public class ShopTargetPanelListenerComponent : IComponent
+{
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace Zalvevex.Common.GUI
+{
+    public class Window : MonoBehaviour
+    {
+        public BetterEvent Opened = new BetterEvent(2);
+        public BetterEvent Closed = new BetterEvent(2);
+
+        public void Open()
+        {
+            gameObject.SetActive(true);
+            Opened.Invoke();
+        }
+
+        public void Close()
+        {
+            gameObject.SetActive(false);
+            Closed.Invoke();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.DailyOffer
+{
+    [Ui]
+    public class DailyOfferPanelComponent : IComponent
+    {
+    }
+}

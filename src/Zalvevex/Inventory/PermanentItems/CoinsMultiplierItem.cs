@@ -1,0 +1,7 @@
+namespace Zalvevex.Inventory.PermanentItems
+{
+    public class CoinsMultiplierItem : PermanentItem
+    {
+        public float multiplier;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Zalvevex.Inventory.PermanentItems
+{
+    public class PermanentItem : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.Inventory.Skins
+{
+    [Ui]
+    public class SkinViewComponent : IComponent
+    {
+    }
+}
