@@ -36,7 +36,10 @@ public static class Program
     public static SceneContext Build()
     {
         Add<ShowTransparentEffect>("camera");
-        Add<AppodealEarlyInitializer>("appodeal").android_appId = "example-android-app-key";
+        var appodeal = new GameObject("appodeal");
+        appodeal.SetActive(false);
+        appodeal.AddComponent<AppodealEarlyInitializer>().android_appId = "example-android-app-key";
+        appodeal.SetActive(true);
 
         var topBar = AddWindow("top-bar");
         var topBarService = topBar.gameObject.AddComponent<TopBarService>();

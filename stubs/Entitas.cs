@@ -13,7 +13,7 @@ namespace Entitas
     public interface IInitializeSystem : ISystem { void Initialize(); }
     public interface IExecuteSystem : ISystem { void Execute(); }
     public interface ICleanupSystem : ISystem { void Cleanup(); }
-    public enum GroupEvent { Added, Removed, AddedOrRemoved }
+    public enum GroupEvent { Added, Removed }
 
     public class EntitasException : Exception
     {
@@ -37,8 +37,6 @@ namespace Entitas
     public interface IEntity
     {
         bool HasComponent(int index);
-        IComponent GetComponent(int index);
-        void Destroy();
     }
 
     public class Entity : IEntity
@@ -46,7 +44,7 @@ namespace Entitas
         IComponent[] _components;
         Action<Entity, int, bool> _changed;
         Action<Entity> _destroyed;
-        public bool isEnabled { get; private set; }
+        bool isEnabled;
 
         internal void Initialize(int totalComponents, Action<Entity, int, bool> changed, Action<Entity> destroyed)
         {
@@ -264,8 +262,8 @@ namespace Entitas
         {
             for (int i = 0; i < groups.Length; i++)
             {
-                if (groupEvents[i] != GroupEvent.Removed) groups[i].OnEntityAdded += Collect;
-                if (groupEvents[i] != GroupEvent.Added) groups[i].OnEntityRemoved += Collect;
+                if (groupEvents[i] == GroupEvent.Added) groups[i].OnEntityAdded += Collect;
+                else groups[i].OnEntityRemoved += Collect;
             }
         }
 
