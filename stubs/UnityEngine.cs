@@ -153,8 +153,8 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        internal Shader shader;
-        internal string replacementTag;
+        public Shader shader;
+        public string replacementTag;
         public void SetReplacementShader(Shader shader, string replacementTag) { this.shader = shader; this.replacementTag = replacementTag; }
     }
 
