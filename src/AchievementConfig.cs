@@ -43,8 +43,11 @@ public class AchievementConfig : ScriptableObject
         
         if (achievementConfigMap.TryGetValue(achievementId, out Definition achDef))
         {
-            // Always returns the Android id, whatever the platform.
+#if UNITY_IOS
+            return achDef.iosId;
+#else
             return achDef.androidId;
+#endif
         }
         
         Debug.LogError("Achievement: " + achievementId + " not found in definition!");

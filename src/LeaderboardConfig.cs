@@ -37,7 +37,11 @@ public class LeaderboardConfig : ScriptableObject
         
         if (leaderboardConfigMap.TryGetValue(leaderboardId, out Definition leaderboardDef))
         {
+#if UNITY_IOS
+            return leaderboardDef.iosId;
+#else
             return leaderboardDef.androidId;
+#endif
         }
         
         Debug.LogError("Leaderboard: " + leaderboardId + " not found in definition!");

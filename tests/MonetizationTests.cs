@@ -54,7 +54,7 @@ public class MonetizationTests
     }
 
     [Theory]
-    [InlineData(false, 0, 50, 30, false, true, false)]
+    [InlineData(false, 0, 50, 20, false, true, false)]
     [InlineData(false, 0, 30, 30, false, false, false)]
     [InlineData(false, 1, 50, 30, false, false, false)]
     [InlineData(true, 1, 50, 20, false, true, false)]

@@ -23,9 +23,8 @@ namespace Zalvevex.Common
         {
             SubScene result;
 
-            // The cache is checked first; an entry whose object was destroyed stays until
-            // UnloadSubScene removes it.
-            if (Instance._scenes.TryGetValue(sceneName, out result))
+            // The cache is checked first; an entry whose object was destroyed is scanned for again.
+            if (Instance._scenes.TryGetValue(sceneName, out result) && result != null)
             {
                 return result;
             }

@@ -50,7 +50,7 @@ namespace Zalvevex.Inventory.Currency
         public bool ShouldDisplayFreeCoinsNotification()
         {
             // Free coins are offered when ready and either the ring is owned or the free reward
-            // beats the round's coins. For example, 30 round coins and a free value of 50 qualify.
+            // beats the round's coins doubled. For example, 20 round coins and a free value of 50 qualify.
             return !adWatched && IsFreeCoinsReady() && (IsRingOfWealthOwned() || RewardHigherThanRoundCoinsDoubled());
         }
 
@@ -72,7 +72,7 @@ namespace Zalvevex.Inventory.Currency
         bool RewardHigherThanRoundCoinsDoubled()
         {
             var roundCoins = _contexts.meta.roundEntity.currencyCollected.value;
-            return roundCoins < _freeCoinsValue;
+            return roundCoins * 2 < _freeCoinsValue;
         }
 
         #region Events
